@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class BodyTrigger : MonoBehaviour
+{
+    public static bool inLandingArea;
+    public static bool finish;
+}
