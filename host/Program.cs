@@ -182,10 +182,10 @@ static class Program
     static string Path(GameObject go) =>
         go.transform.parent == null ? go.name : Path(go.transform.parent.gameObject) + "/" + go.name;
 
-    /// <summary>The first active object with this name or path, and the screen point over it.</summary>
+    /// <summary>The first active object with this name or the end of this path, and the screen point over it.</summary>
     static Vector3? Find(string name)
     {
-        var go = Player.scene.FirstOrDefault(o => o.activeInHierarchy && (o.name == name || Path(o) == name));
+        var go = Player.scene.FirstOrDefault(o => o.activeInHierarchy && ("/" + Path(o)).EndsWith("/" + name));
         if (go == null) {
             Console.WriteLine("no active object named " + name);
             return null;

@@ -238,8 +238,8 @@ public class MenuButton : MonoBehaviour
             }
 
             if (restartButton || restartIngame) {
-                Menu_LevelSelect.restartLevel();
                 GoogleAnalytics.recordEvent("Level Restarted: " + Menu_LevelSelect.currentLevelID);
+                Menu_LevelSelect.restartLevel();
                 numResets++;
                 // An interstitial is shown on every fifth restart: 5, 10, 15 and so on.
                 if (numResets >= 5 && numResets % 5 == 0) {
@@ -248,8 +248,8 @@ public class MenuButton : MonoBehaviour
                 
             }
             if (menuButton || exitIngame) {
-                Menu_LevelSelect.show();
                 GoogleAnalytics.recordEvent("Back to Levelselect: " + Menu_LevelSelect.currentLevelID);
+                Menu_LevelSelect.show();
                 AdMob_Manager.Instance.showInterstitial(false);
             }
             if (nextButton) {

@@ -15,6 +15,9 @@ static class Game
     /// <summary>From the level select into level 1, with its title up.</summary>
     public const string IntoLevel1 = ToLevelSelect + "click 1\nframes 30\nclick brief\nframes 5\n";
 
+    /// <summary>From a win screen, next, then the next level's brief.</summary>
+    public const string Next = "frames 41\nclick next\nframes 41\nclick brief\nframes 5\n";
+
     public static string Run(string commands)
     {
         var start = new ProcessStartInfo("dotnet", Path.Combine(AppContext.BaseDirectory, "Host.dll")) {
