@@ -1,5 +1,5 @@
 /// <summary>
-/// The digital controls' lever: a stick that only moves one way.
+/// The digital controls' lever, put back where it woke like any stick.
 /// </summary>
 public class Lever : Joystick
 {
