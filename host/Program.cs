@@ -41,14 +41,23 @@ static class Program
         return go;
     }
 
-    static Winimation WinScreen(GameObject ingame, string name)
+    static GameObject WinScreen(GameObject ingame, string name)
     {
         var screen = Make(name, ingame, false);
         var wings = screen.AddComponent<Winimation>();
         wings.leftWingObject = Make("leftWing", screen);
         wings.rightWingObject = Make("rightWing", screen);
         Button(screen, "menu", 200, 100, b => b.menuButton = true);
-        return wings;
+        return screen;
+    }
+
+    /// <summary>An object kept in Resources under its name, out of the scene.</summary>
+    static GameObject Prefab(string name)
+    {
+        var go = new GameObject(name);
+        Player.scene.Remove(go);
+        Resources.assets[name] = go;
+        return go;
     }
 
     static void Build()
@@ -130,12 +139,11 @@ static class Program
         ingame.MenuBackground = Make("MenuBackground", ingameObject, false);
         ingame.clickGuard = Make("clickGuard", ingameObject, false);
         ingame.clickGuard.AddComponent<GUITexture>();
-        var win = WinScreen(ingameObject, "WinScreen");
-        ingame.WinScreen = win.gameObject;
+        ingame.WinScreen = WinScreen(ingameObject, "WinScreen");
         Button(ingame.WinScreen, "next", 560, 100, b => b.nextButton = true);
         ingame.winText1 = Text(ingame.WinScreen, "winText");
         ingame.winText2 = Text(ingame.WinScreen, "winShadow");
-        ingame.WinScreenLastLevel = WinScreen(ingameObject, "WinScreenLastLevel").gameObject;
+        ingame.WinScreenLastLevel = WinScreen(ingameObject, "WinScreenLastLevel");
         ingame.RestartScreen = Make("RestartScreen", ingameObject, false);
         Button(ingame.RestartScreen, "restart", 560, 100, b => b.restartButton = true);
         Button(ingame.RestartScreen, "menu", 200, 100, b => b.menuButton = true);
@@ -166,15 +174,9 @@ static class Program
         Button(ingame.backScreen, "exit", 560, 250, b => b.secondCamera = b.preExit_ExitButton = true);
         Button(ingame.backScreen, "preExitAd", 380, 400, b => b.secondCamera = b.preExit_AdButton = true);
 
-        var plane = new GameObject(Menu_LevelSelect.bikeString);
-        plane.AddComponent<Motorcycle_Controller>();
-        Resources.assets[plane.name] = plane;
-        Player.scene.Remove(plane);
+        Prefab(Menu_LevelSelect.bikeString).AddComponent<Motorcycle_Controller>();
         for (int i = 1; i <= 30; i++) {
-            var level = new GameObject("lev_" + i);
-            level.AddComponent<LoopScript>();
-            Resources.assets[level.name] = level;
-            Player.scene.Remove(level);
+            Prefab("lev_" + i).AddComponent<LoopScript>();
         }
         Player.Load();
     }
@@ -264,9 +266,10 @@ static class Program
             Step();
             return true;
         case "key":
-            Input.keyDown = Enum.Parse<KeyCode>(words[1], true);
+            var key = Enum.Parse<KeyCode>(words[1], true);
+            Input.keyDown = key;
             Step();
-            Input.keyUp = Enum.Parse<KeyCode>(words[1], true);
+            Input.keyUp = key;
             Step();
             return true;
         case "platform":
