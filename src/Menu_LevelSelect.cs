@@ -433,9 +433,11 @@ public class Menu_LevelSelect :MonoBehaviour
         if (score > PlayerPrefs.GetInt("badges_" + currentLevelID)) {
             PlayerPrefs.SetInt("badges_" + currentLevelID, score);
         }
-        // Unlocks the next level; after level 30 this writes badges_31, which the grid never
-        // reads.
-        PlayerPrefs.SetInt("badges_" + (currentLevelID + 1), 1);
+        // Unlocks the next level unless it already has a badge; after level 30 this writes
+        // badges_31, which the grid never reads.
+        if (PlayerPrefs.GetInt("badges_" + (currentLevelID + 1)) < 1) {
+            PlayerPrefs.SetInt("badges_" + (currentLevelID + 1), 1);
+        }
 
     }
     /// <summary>

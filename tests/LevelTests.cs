@@ -21,7 +21,7 @@ public class LevelTests
     [Fact]
     public void CompletingShowsTheWinScreenAndKeepsOnlyABetterBadge()
     {
-        var shows = Game.Shows(Game.Run(Game.IntoLevel1 + "complete 1 0\nframes 1\nshow\nframes 41\nclick WinScreen/menu\nframes 2\n"
+        var shows = Game.Shows(Game.Run(Game.IntoLevel1 + "complete 1 0\nframes 1\nshow\n" + Game.Next + "complete 1 5\nframes 41\nclick WinScreen/menu\nframes 2\n"
             + "click 1\nframes 41\nclick brief\nframes 5\ncomplete 0 5\nframes 1\nshow\nframes 41\nclick WinScreen/menu\nframes 2\nshow\n"));
         Assert.Contains("ingame/WinScreen/winText \"Level complete, but out of time.\"", shows[0]);
         Assert.Contains("ingame/WinScreen/rightWing", shows[0]);
@@ -30,7 +30,8 @@ public class LevelTests
         Assert.Contains("ingame/WinScreen/leftWing", shows[1]);
         Assert.DoesNotContain("ingame/WinScreen/rightWing", shows[1]);
         Assert.Contains("levelSelect/1/lock material:two", shows[2]);
-        Assert.Contains("levelSelect/2/lock material:blank", shows[2]);
+        Assert.Contains("levelSelect/2/lock material:full", shows[2]);
+        Assert.Contains("levelSelect/3/lock material:blank", shows[2]);
     }
 
     [Fact]
