@@ -190,11 +190,11 @@ public class Menu_Ingame : MonoBehaviour
         if (Persistent.crash_reason == Persistent.CRASH_REASON_TOOCLOSE) {
             rt = Localization.Instance.ArrayStrings["crashReasons"][2];
         }
-        if (Persistent.crash_reason == Persistent.CRAASH_REASON_OUT_OF_MISSILES) {
+        if (Persistent.crash_reason == Persistent.CRASH_REASON_OUT_OF_MISSILES) {
             rt = Localization.Instance.ArrayStrings["crashReasons"][3];
         }
 
-        if (Persistent.crash_reason == Persistent.CRAASH_REASON_OOB) {
+        if (Persistent.crash_reason == Persistent.CRASH_REASON_OOB) {
             rt = Localization.Instance.ArrayStrings["crashReasons"][4];
         }
 

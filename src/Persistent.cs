@@ -33,8 +33,8 @@ public class Persistent : MonoBehaviour
     /// </summary>
     public const int CRASH_REASON_ROUGH_LANDING = 1;
     public const int CRASH_REASON_TOOCLOSE = 2;
-    public const int CRAASH_REASON_OUT_OF_MISSILES = 3;
-    public const int CRAASH_REASON_OOB = 4;
+    public const int CRASH_REASON_OUT_OF_MISSILES = 3;
+    public const int CRASH_REASON_OOB = 4;
 
     void Awake()
     {
