@@ -50,12 +50,12 @@ public class Menu_LevelSelect :MonoBehaviour
             if (LevelButtons[i] && LevelLocks[i]) {
                 // Badge values: 0 locked, 1 unlocked, 2 passed, 3 passed with one bonus, 4 both
                 // bonuses. Any other value shows the lock material.
-                int bad = PlayerPrefs.GetInt("badges_" + (i + 1), 0);
-                LevelButtons[i].enabled = (bad > 0) || Persistent.testing;
+                int badge = PlayerPrefs.GetInt("badges_" + (i + 1), 0);
+                LevelButtons[i].enabled = (badge > 0) || Persistent.testing;
 
                 Renderer r = LevelLocks[i].GetComponent<Renderer>();
                 r.enabled = true;
-                switch (bad) {
+                switch (badge) {
                 default:
                     r.material = Persistent.self.material_select_lock;
                     break;
